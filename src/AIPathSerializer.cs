@@ -1,7 +1,7 @@
 /*
  * Uses reflection to re-run the private Awake of the AstarPath on this object, of each active
  * Seeker and of each active AIBase agent whenever this component is enabled again after its first
- * enable, and cancels each agent's pending path request. It caches graph bytes once before
+ * enable, and cancels each agent's pending path request. It caches graph bytes before each
  * serialization and loads them back after deserialization.
  */
 using System.Reflection;
@@ -48,9 +48,8 @@ public class AIPathSerializer : MonoBehaviour, ISerializationCallbackReceiver {
 
     #region ISerializationCallbackReceiver implementation
     void ISerializationCallbackReceiver.OnBeforeSerialize () {
-        // Graphs are captured only while the cache is empty, and later serializations reuse those
-        // bytes.
-        if (bytes == null) {
+        // Graphs are captured while an AstarPath is active.
+        if (AstarPath.active) {
             bytes = AstarPath.active.data.SerializeGraphs();
         }
     }

@@ -23,17 +23,19 @@ public class AIPathSerializerTests {
     }
 
     [Fact]
-    public void GraphsAreCachedOnceAndLoadedWhenActive () {
+    public void GraphsAreCachedAndLoadedWhenActive () {
         var data = new GameObject ().AddComponent<AstarPath> ().data;
         ISerializationCallbackReceiver serializer = new GameObject ().AddComponent<AIPathSerializer> ();
         data.graphs = "first";
         serializer.OnBeforeSerialize ();
         data.graphs = "second";
         serializer.OnBeforeSerialize ();
+        data.graphs = "third";
         serializer.OnAfterDeserialize ();
-        Equal ("first", data.graphs);
+        Equal ("second", data.graphs);
         data.graphs = "third";
         AstarPath.active = null;
+        serializer.OnBeforeSerialize ();
         serializer.OnAfterDeserialize ();
         Equal ("third", data.graphs);
     }
